@@ -909,6 +909,17 @@ namespace XC
             GroupDataNull,
             GroupDataNull_Indispensable,  // 必須項目グループの記載なし
             GroupDataAbnormal,
+            // 各ジョブが使う別名（SetExecReportData で同じメッセージ接頭辞になる）
+            BlankError = DataNull_Indispensable,
+            BlankWarn = DataNull,
+            LengthError = DataAbnormal,
+            NoData = DataNull,
+            DataErr = DataAbnormal,
+            必須項目不足 = DataNull_Indispensable,
+            推奨項目不足 = DataNull,
+            項目書式エラー = DataAbnormal,
+            必須未入力 = DataNull,
+            書式不正 = DataAbnormal,
         }
 
         /// <summary>

@@ -839,11 +839,11 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "受診者保険者番号", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemDecimal(KessaiData.受診者保険者番号, out ErrMsg)) {
+			else if(!XXComn.CheckItemDecimal(KessaiData.受診者保険者番号, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者保険者番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemLength(KessaiData.受診者保険者番号, 0, 8, out ErrMsg)) {
+			else if(!XXComn.CheckItemLength(KessaiData.受診者保険者番号, 0, 8, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者保険者番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -856,15 +856,15 @@ namespace KK {
 			if(string.IsNullOrEmpty(KessaiData.受診者被保険者記号)) {
 				XXComn.SetExecReportData("W", ErrID, "受診者被保険者記号", XC.XXCommon.ExecReportType.NoData);
 			}
-			else if(!XXComn.CheckItemMixCharSize(KessaiData.受診者被保険者記号, out ErrMsg)) {
+			else if(!XXComn.CheckItemMixCharSize(KessaiData.受診者被保険者記号, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者被保険者記号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemBlank(KessaiData.受診者被保険者記号, out ErrMsg)) {
+			else if(!XXComn.CheckItemBlank(KessaiData.受診者被保険者記号, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者被保険者記号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemByte(KessaiData.受診者被保険者記号, 0, 40, out ErrMsg)) {
+			else if(!XXComn.CheckItemByte(KessaiData.受診者被保険者記号, 0, 40, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者被保険者記号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -873,15 +873,15 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "受診者被保険者番号", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemMixCharSize(KessaiData.受診者被保険者番号, out ErrMsg)) {
+			else if(!XXComn.CheckItemMixCharSize(KessaiData.受診者被保険者番号, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者被保険者番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemBlank(KessaiData.受診者被保険者番号, out ErrMsg)) {
+			else if(!XXComn.CheckItemBlank(KessaiData.受診者被保険者番号, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者被保険者番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemByte(KessaiData.受診者被保険者番号, 0, 40, out ErrMsg)) {
+			else if(!XXComn.CheckItemByte(KessaiData.受診者被保険者番号, 0, 40, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者被保険者番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -890,15 +890,15 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "受診者氏名", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemFullSizeChar(KessaiData.受診者氏名, out ErrMsg)) {
+			else if(!XXComn.CheckItemFullSizeChar(KessaiData.受診者氏名, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者氏名" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemBlank(KessaiData.受診者氏名, out ErrMsg)) {
+			else if(!XXComn.CheckItemBlank(KessaiData.受診者氏名, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者氏名" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemByte(KessaiData.受診者氏名, 0, 40, out ErrMsg)) {
+			else if(!XXComn.CheckItemByte(KessaiData.受診者氏名, 0, 40, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者氏名" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -907,7 +907,7 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "受診者生年月日", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemDateTime(KessaiData.受診者生年月日, out ErrMsg)) {
+			else if(!XXComn.CheckItemDateTime(KessaiData.受診者生年月日, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者生年月日" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -925,7 +925,7 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "受診者郵便番号", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemRegexMatch(KessaiData.受診者郵便番号, "[0-9]{3}-[0-9]{4}", out ErrMsg)) {
+			else if(!XXComn.CheckItemRegexMatch(KessaiData.受診者郵便番号, "[0-9]{3}-[0-9]{4}", ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者郵便番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -934,15 +934,15 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "受診者住所", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemFullSizeChar(KessaiData.受診者住所, out ErrMsg)) {
+			else if(!XXComn.CheckItemFullSizeChar(KessaiData.受診者住所, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者住所" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemBlank(KessaiData.受診者住所, out ErrMsg)) {
+			else if(!XXComn.CheckItemBlank(KessaiData.受診者住所, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者住所" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemByte(KessaiData.受診者住所, 0, 80, out ErrMsg)) {
+			else if(!XXComn.CheckItemByte(KessaiData.受診者住所, 0, 80, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診者住所" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -957,11 +957,11 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "健診実施機関番号", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemDecimal(KessaiData.健診機関番号, out ErrMsg)) {
+			else if(!XXComn.CheckItemDecimal(KessaiData.健診機関番号, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "健診実施機関番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemLength(KessaiData.健診機関番号, 10, 10, out ErrMsg)) {
+			else if(!XXComn.CheckItemLength(KessaiData.健診機関番号, 10, 10, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "健診実施機関番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -969,11 +969,11 @@ namespace KK {
 			if(string.IsNullOrEmpty(KessaiData.受診券整理番号)) {
 				XXComn.SetExecReportData("W", ErrID, "受診券整理番号", XC.XXCommon.ExecReportType.NoData);
 			}
-			else if(!XXComn.CheckItemDecimal(KessaiData.受診券整理番号, out ErrMsg)) {
+			else if(!XXComn.CheckItemDecimal(KessaiData.受診券整理番号, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診券整理番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemLength(KessaiData.受診券整理番号, 11, 11, out ErrMsg)) {
+			else if(!XXComn.CheckItemLength(KessaiData.受診券整理番号, 11, 11, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診券整理番号" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -981,7 +981,7 @@ namespace KK {
 			if(string.IsNullOrEmpty(KessaiData.受診券有効期限)) {
 				XXComn.SetExecReportData("W", ErrID, "受診券有効期限", XC.XXCommon.ExecReportType.NoData);
 			}
-			else if(!XXComn.CheckItemDateTime(KessaiData.受診券有効期限, out ErrMsg)) {
+			else if(!XXComn.CheckItemDateTime(KessaiData.受診券有効期限, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "受診券有効期限" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -1001,11 +1001,11 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 基本的な健診", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担額基本的な健診, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担額基本的な健診, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 基本的な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.窓口負担額基本的な健診, 0, 6, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.窓口負担額基本的な健診, 0, 6, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 基本的な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1021,7 +1021,7 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担率 基本的な健診", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担率基本的な健診, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担率基本的な健診, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担率 基本的な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1054,11 +1054,11 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 詳細な健診", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担額詳細な健診, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担額詳細な健診, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 詳細な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.窓口負担額詳細な健診, 0, 6, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.窓口負担額詳細な健診, 0, 6, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 詳細な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1072,7 +1072,7 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担率 詳細な健診", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担率詳細な健診, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担率詳細な健診, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担率 詳細な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1101,11 +1101,11 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 追加健診", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担額追加健診, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担額追加健診, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 追加健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.窓口負担額追加健診, 0, 6, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.窓口負担額追加健診, 0, 6, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 追加健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1119,7 +1119,7 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担率 追加健診", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担率追加健診, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担率追加健診, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担率 追加健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1148,11 +1148,11 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 人間ドック", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担額人間ドック, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担額人間ドック, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 人間ドック" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.窓口負担額人間ドック, 0, 6, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.窓口負担額人間ドック, 0, 6, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担額 人間ドック" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1166,7 +1166,7 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担率 人間ドック", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担率人間ドック, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担率人間ドック, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "窓口負担率 人間ドック" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1184,11 +1184,11 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "保険者負担上限額 人間ドック", XC.XXCommon.ExecReportType.NoData);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担上限額人間ドック, out ErrMsg)) {
+					else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担上限額人間ドック, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "保険者負担上限額 人間ドック" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.窓口負担上限額人間ドック, 0, 6, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.窓口負担上限額人間ドック, 0, 6, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "保険者負担上限額 人間ドック" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1221,11 +1221,11 @@ namespace KK {
 					XXComn.SetExecReportData("E", ErrID, "基本的な健診単価", XC.XXCommon.ExecReportType.NoData);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemDecimal(KessaiData.基本的な健診単価, out ErrMsg)) {
+				else if(!XXComn.CheckItemDecimal(KessaiData.基本的な健診単価, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "基本的な健診単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemLength(KessaiData.基本的な健診単価, 0, 9, out ErrMsg)) {
+				else if(!XXComn.CheckItemLength(KessaiData.基本的な健診単価, 0, 9, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "基本的な健診単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
@@ -1248,11 +1248,11 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "詳細健診コード(=" + KessaiData.詳細健診コード_1 + ") 指定されたコードは不正です。", XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					if(!XXComn.CheckItemDecimal(KessaiData.詳細な健診単価_1, out ErrMsg)) {
+					if(!XXComn.CheckItemDecimal(KessaiData.詳細な健診単価_1, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "詳細な健診単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.詳細な健診単価_1, 0, 9, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.詳細な健診単価_1, 0, 9, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "詳細な健診単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1262,11 +1262,11 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "詳細健診コード(=" + KessaiData.詳細健診コード_2 + ") 指定されたコードは不正です。", XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					if(!XXComn.CheckItemDecimal(KessaiData.詳細な健診単価_2, out ErrMsg)) {
+					if(!XXComn.CheckItemDecimal(KessaiData.詳細な健診単価_2, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "詳細な健診単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.詳細な健診単価_2, 0, 9, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.詳細な健診単価_2, 0, 9, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "詳細な健診単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1276,11 +1276,11 @@ namespace KK {
 						XXComn.SetExecReportData("E", ErrID, "詳細健診コード(=" + KessaiData.詳細健診コード_3 + ") 指定されたコードは不正です。", XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					if(!XXComn.CheckItemDecimal(KessaiData.詳細な健診単価_3, out ErrMsg)) {
+					if(!XXComn.CheckItemDecimal(KessaiData.詳細な健診単価_3, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "詳細な健診単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.詳細な健診単価_3, 0, 9, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.詳細な健診単価_3, 0, 9, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "詳細な健診単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1304,11 +1304,11 @@ namespace KK {
 						continue;
 					}
 
-					if(!XXComn.CheckItemDecimal(KessaiData.追加健診単価[i], out ErrMsg)) {
+					if(!XXComn.CheckItemDecimal(KessaiData.追加健診単価[i], ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "追加健診又は人間ドック単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
-					else if(!XXComn.CheckItemLength(KessaiData.追加健診単価[i], 0, 9, out ErrMsg)) {
+					else if(!XXComn.CheckItemLength(KessaiData.追加健診単価[i], 0, 9, ref ErrMsg)) {
 						XXComn.SetExecReportData("E", ErrID, "追加健診又は人間ドック単価" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 						retVal = true;
 					}
@@ -1326,11 +1326,11 @@ namespace KK {
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 基本的な健診", XC.XXCommon.ExecReportType.NoData);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担金額基本的な健診, out ErrMsg)) {
+				else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担金額基本的な健診, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 基本的な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemLength(KessaiData.窓口負担金額基本的な健診, 0, 6, out ErrMsg)) {
+				else if(!XXComn.CheckItemLength(KessaiData.窓口負担金額基本的な健診, 0, 6, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 基本的な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
@@ -1344,11 +1344,11 @@ namespace KK {
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 詳細な健診", XC.XXCommon.ExecReportType.NoData);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担金額詳細な健診, out ErrMsg)) {
+				else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担金額詳細な健診, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 詳細な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemLength(KessaiData.窓口負担金額詳細な健診, 0, 6, out ErrMsg)) {
+				else if(!XXComn.CheckItemLength(KessaiData.窓口負担金額詳細な健診, 0, 6, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 詳細な健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
@@ -1362,14 +1362,14 @@ namespace KK {
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 追加健診", XC.XXCommon.ExecReportType.NoData);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担金額追加健診, out ErrMsg)) {
+				else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担金額追加健診, ref ErrMsg)) {
 					// On success this pads the other-checkup copayment amount field, not the total
 					// for the other checkups that was just checked. The total is formatted to 6
 					// digits later when it is written.
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 追加健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemLength(KessaiData.窓口負担金額追加健診, 0, 6, out ErrMsg)) {
+				else if(!XXComn.CheckItemLength(KessaiData.窓口負担金額追加健診, 0, 6, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "窓口負担金額 追加健診" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
@@ -1382,11 +1382,11 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "単価合計", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemDecimal(KessaiData.単価合計, out ErrMsg)) {
+			else if(!XXComn.CheckItemDecimal(KessaiData.単価合計, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "単価合計" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemLength(KessaiData.単価合計, 0, 9, out ErrMsg)) {
+			else if(!XXComn.CheckItemLength(KessaiData.単価合計, 0, 9, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "単価合計" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
@@ -1395,21 +1395,21 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "窓口負担金額合計", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担金額合計, out ErrMsg)) {
+			else if(!XXComn.CheckItemDecimal(KessaiData.窓口負担金額合計, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "窓口負担金額合計" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemLength(KessaiData.窓口負担金額合計, 0, 9, out ErrMsg)) {
+			else if(!XXComn.CheckItemLength(KessaiData.窓口負担金額合計, 0, 9, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "窓口負担金額合計" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
 			// 他の検診による負担金額
 			if(!string.IsNullOrEmpty(KessaiData.他健診負担金額)) {
-				if(!XXComn.CheckItemDecimal(KessaiData.他健診負担金額, out ErrMsg)) {
+				if(!XXComn.CheckItemDecimal(KessaiData.他健診負担金額, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "他の検診による負担金額" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
-				else if(!XXComn.CheckItemLength(KessaiData.他健診負担金額, 0, 9, out ErrMsg)) {
+				else if(!XXComn.CheckItemLength(KessaiData.他健診負担金額, 0, 9, ref ErrMsg)) {
 					XXComn.SetExecReportData("E", ErrID, "他の検診による負担金額" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 					retVal = true;
 				}
@@ -1419,11 +1419,11 @@ namespace KK {
 				XXComn.SetExecReportData("E", ErrID, "請求金額", XC.XXCommon.ExecReportType.NoData);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemDecimal(KessaiData.請求金額, out ErrMsg)) {
+			else if(!XXComn.CheckItemDecimal(KessaiData.請求金額, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "請求金額" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}
-			else if(!XXComn.CheckItemLength(KessaiData.請求金額, 0, 9, out ErrMsg)) {
+			else if(!XXComn.CheckItemLength(KessaiData.請求金額, 0, 9, ref ErrMsg)) {
 				XXComn.SetExecReportData("E", ErrID, "請求金額" + ErrMsg, XC.XXCommon.ExecReportType.DataErr);
 				retVal = true;
 			}

@@ -27,26 +27,26 @@ namespace DA
             {
                 // Both values go through DecimalConv only after IsDecimal accepted them, so a
                 // blank or non-numeric field never reaches the subtraction.
-                wsga = XXComn.DecimalConv(DataArchive.AsuData[DataYearType.当年度].全体.特定健康診査対象者数) - XXComn.DecimalConv(DataArchive.AsuData[DataYearType.前年度].全体.特定健康診査対象者数);
-                DataArchive.AsuData[DataYearType.増減数].全体.特定健康診査対象者数 = wsga.ToString();
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].全体.特定健康診査対象者数) - XXComn.DecimalConv(AsuData[DataYearType.前年度].全体.特定健康診査対象者数);
+                AsuData[DataYearType.増減数].全体.特定健康診査対象者数 = wsga.ToString();
             }
             if (XXComn.IsDecimal(AsuData[DataYearType.当年度].全体.特定健康診査の対象となる被扶養者の数)
                 && XXComn.IsDecimal(AsuData[DataYearType.前年度].全体.特定健康診査の対象となる被扶養者の数))
             {
-                wsga = XXComn.DecimalConv(DataArchive.AsuData[DataYearType.当年度].全体.特定健康診査の対象となる被扶養者の数) - XXComn.DecimalConv(DataArchive.AsuData[DataYearType.前年度].全体.特定健康診査の対象となる被扶養者の数);
-                DataArchive.AsuData[DataYearType.増減数].全体.特定健康診査の対象となる被扶養者の数 = wsga.ToString();
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].全体.特定健康診査の対象となる被扶養者の数) - XXComn.DecimalConv(AsuData[DataYearType.前年度].全体.特定健康診査の対象となる被扶養者の数);
+                AsuData[DataYearType.増減数].全体.特定健康診査の対象となる被扶養者の数 = wsga.ToString();
             }
             if (XXComn.IsDecimal(AsuData[DataYearType.当年度].全体.被扶養者中受診券を配布した者の数)
                 && XXComn.IsDecimal(AsuData[DataYearType.前年度].全体.被扶養者中受診券を配布した者の数))
             {
-                wsga = XXComn.DecimalConv(DataArchive.AsuData[DataYearType.当年度].全体.被扶養者中受診券を配布した者の数) - XXComn.DecimalConv(DataArchive.AsuData[DataYearType.前年度].全体.被扶養者中受診券を配布した者の数);
-                DataArchive.AsuData[DataYearType.増減数].全体.被扶養者中受診券を配布した者の数 = wsga.ToString();
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].全体.被扶養者中受診券を配布した者の数) - XXComn.DecimalConv(AsuData[DataYearType.前年度].全体.被扶養者中受診券を配布した者の数);
+                AsuData[DataYearType.増減数].全体.被扶養者中受診券を配布した者の数 = wsga.ToString();
             }
             if (XXComn.IsDecimal(AsuData[DataYearType.当年度].全体.特定健康診査受診者数)
                 && XXComn.IsDecimal(AsuData[DataYearType.前年度].全体.特定健康診査受診者数))
             {
-                wsga = XXComn.DecimalConv(DataArchive.AsuData[DataYearType.当年度].全体.特定健康診査受診者数) - XXComn.DecimalConv(DataArchive.AsuData[DataYearType.前年度].全体.特定健康診査受診者数);
-                DataArchive.AsuData[DataYearType.増減数].全体.特定健康診査受診者数 = wsga.ToString();
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].全体.特定健康診査受診者数) - XXComn.DecimalConv(AsuData[DataYearType.前年度].全体.特定健康診査受診者数);
+                AsuData[DataYearType.増減数].全体.特定健康診査受診者数 = wsga.ToString();
             }
             // Each rate is handled in three steps: round the current year, round the previous
             // year, then take the difference. This order matters. Example: 45.26 and 44.14 become
@@ -55,7 +55,7 @@ namespace DA
             // beside it.
             if (XXComn.IsDecimal(AsuData[DataYearType.当年度].全体.健診受診率))
             {
-                wsga = XXComn.DecimalConv(DataArchive.AsuData[DataYearType.当年度].全体.健診受診率);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].全体.健診受診率);
                 // AwayFromZero moves halves away from zero, so 2.25 becomes 2.3 and -2.25 becomes
                 // -2.3. The default Math.Round mode rounds halves to the even digit and would give
                 // 2.2. Here the rounding is kept as plain half-up on magnitude.
@@ -64,13 +64,13 @@ namespace DA
                 // later reader see the one-decimal value, not the raw one. Running the method
                 // again on the same data gives the same text, because rounding an already rounded
                 // value changes nothing.
-                DataArchive.AsuData[DataYearType.当年度].全体.健診受診率 = wsga.ToString("#0.0");
+                AsuData[DataYearType.当年度].全体.健診受診率 = wsga.ToString("#0.0");
             }
             if (XXComn.IsDecimal(AsuData[DataYearType.前年度].全体.健診受診率))
             {
-                wsga = XXComn.DecimalConv(DataArchive.AsuData[DataYearType.前年度].全体.健診受診率);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.前年度].全体.健診受診率);
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
-                DataArchive.AsuData[DataYearType.前年度].全体.健診受診率 = wsga.ToString("#0.0");
+                AsuData[DataYearType.前年度].全体.健診受診率 = wsga.ToString("#0.0");
             }
             // This condition is checked again after the rounding above. The rewritten strings are
             // still numeric, so the result depends only on whether the original values were

@@ -659,14 +659,6 @@ namespace DA
             public String 提出先機関番号;
             public Decimal ファイル数;
         }
-        private struct SuDataRec
-        {
-            public Decimal 受診者_利用者総数;
-            public Decimal 単価_算定金額総計;
-            public Decimal 窓口負担金額総計;
-            public Decimal 他の検診による負担金額総計;
-            public Decimal 請求金額総計;
-        }
         private struct AsuDataRec
         {
             public String 年齢範囲下限;
@@ -714,6 +706,8 @@ namespace DA
             public String 昨年度該当者中今年度該当者数;
             public String 昨年度該当者中今年度予備群数;
             public String 減少率;
+            public String gh;   // 非該当へ移行した数 (movedToNoRiskGroup)
+            public String gi;   // 同割合 (movedToNoRiskGroupRate)
         }
 
         private struct AsuReductionRateMiddleRiskDataRec
@@ -721,6 +715,8 @@ namespace DA
             public String 昨年度予備群数;
             public String 昨年度予備群中今年度非該当者数;
             public String 減少率;
+            public String gj;   // 非該当へ移行した数 (movedToNoRiskGroup)
+            public String gk;   // 同割合 (movedToNoRiskGroupRate)
         }
 
         private struct AsuReductionRateGuidanceDataRec
@@ -763,12 +759,6 @@ namespace DA
             public List<String> Key;
             public List<String> Name;
             public List<String> Comment;
-        }
-
-        enum ExecModeType
-        {
-            Normal,
-            Report
         }
 
 

@@ -49,6 +49,13 @@ namespace DA
         SuDataRec SuData;
         List<HoukokuSyuukeiDefRec> HoukokuSyuukeiDef;
         AsuDataRec[] AsuData;
+        // AsuData の添字（当年度・前年度・増減数）
+        private static class DataYearType
+        {
+            public const int 当年度 = 0;
+            public const int 前年度 = 1;
+            public const int 増減数 = 2;
+        }
         private XXCommon XXComn;
         private ExecModeType ExecMode;
 
