@@ -428,9 +428,8 @@ namespace VALSANO {
 						テンポラリフォルダクリア = "true";
 					} else {
 						// A value starting with "-" is treated as the next option, so the option
-						// is then left unset. An option as the last argument reads past the end of
-						// args and throws.
-						if (args[i+1].IndexOf("-") != 0){
+						// is then left unset. An option as the last argument is left unset too.
+						if (i + 1 < args.Length && args[i+1].IndexOf("-") != 0){
 							switch (args[i]) {
 							case "-e":
 								実施区分コード = args[i+1];
@@ -559,7 +558,7 @@ namespace VALSANO {
 					} else if (defaultArgs[i] == "-x") {
 						テンポラリフォルダクリア = "true";
 					} else {
-						if (defaultArgs[i+1].IndexOf("-") != 0){
+						if (i + 1 < defaultArgs.Length && defaultArgs[i+1].IndexOf("-") != 0){
 							switch (defaultArgs[i]) {
 							case "-e":
 								実施区分コード = defaultArgs[i+1];
