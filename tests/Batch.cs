@@ -43,6 +43,8 @@ namespace Tests
 
         public string Read(string relative) => File.ReadAllText(P(relative), SJis);
 
+        public string[] Lines(string relative) => File.ReadAllLines(P(relative), SJis);
+
         /// <summary>CC2xx.exe を引数つきで起動し、終了コードを返す（-1 は 255）。</summary>
         public int Run(params string[] args)
         {
