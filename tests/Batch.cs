@@ -30,7 +30,8 @@ namespace Tests
         {
             Directory.CreateDirectory(to);
             foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(from)) Copy(d, Path.Combine(to, Path.GetFileName(d)));
+            foreach (string d in Directory.GetDirectories(from))
+                if (Path.GetFileName(d) != "Log") Copy(d, Path.Combine(to, Path.GetFileName(d)));
         }
 
         public string P(string relative) => Path.Combine(Dir, relative.Replace('\\', '/'));

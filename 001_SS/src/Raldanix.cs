@@ -1718,7 +1718,7 @@ namespace SS
 			string flagParent = getItemValue("1020000001");
 
 			// 必須入力グループフラグ（親項目データ）による対象判定が必要
-			if (string.IsNullOrEmpty(flagParent))
+			if (!string.IsNullOrEmpty(flagParent))
 			{
 				RaldanixCheckDefRec RaldanixCheckDef = RaldanixCheckDef1;
 				if (flagParent == "2")
