@@ -381,7 +381,7 @@ namespace KK {
 					else if(args[i]=="-x") {
 						テンポラリフォルダクリア = "true";
 					}
-					else if(args[i+1].IndexOf("-")!=0) {
+					else if(i + 1 < args.Length && args[i+1].IndexOf("-")!=0) {
 						switch(args[i]) {
 							// 実施区分コード
 							case "-e":
@@ -468,7 +468,7 @@ namespace KK {
 					else if(wkList[i]=="-x") {
 						テンポラリフォルダクリア = "true";
 					}
-					else if(wkList[i+1].IndexOf("-")!=0) {
+					else if(i + 1 < wkList.Length && wkList[i+1].IndexOf("-")!=0) {
 						switch(wkList[i]) {
 							// 実施区分コード
 							case "-e":
