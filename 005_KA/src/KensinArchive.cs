@@ -105,8 +105,8 @@ namespace KA
 			int fileCnt = 0;
 
 			// Each h file is processed only when a c file with the same name after the first
-			// character exists. That remainder must be at least 19 characters, since the serial
-			// number is characters 0–9 and the timestamp is characters 11–18.
+			// character exists. That remainder must be at least 18 characters, since the serial
+			// number is characters 0–9 and the timestamp is characters 10–17.
 			for (int cnt = 0; cnt < hFileNameList.Count; cnt++)
 			{
 				//ファイル一覧の大文字を消す（ＳＣＨＥＭＡ内のファイル名の大文字はＣ側では駄目らしい）
@@ -119,7 +119,7 @@ namespace KA
 					string renban = val.Substring(0, 10);
 
 					//受領タイムスタンプ
-					string juryouTimeStamp = val.Substring(11, 8);
+					string juryouTimeStamp = val.Substring(10, 8);
 
 					//見読証番号定義（とりあえず99999999で埋める）
 					string mideshoNo = "99999999";

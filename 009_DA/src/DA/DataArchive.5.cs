@@ -751,7 +751,7 @@ namespace DA
                 // still moved, but its destination is not recorded for the log list.
                 int j = SuccessList.Key.FindIndex(delegate(string e) { return e == key; });
                 if (j >= 0){
-                    SuccessList.Comment[j] = folderName + @"\DATA\" + XmlType + fileName + "," + folderName + @"\CLAIMS\" + XmlType + fileName;
+                    SuccessList.Comment[j] = folderName + @"\DATA\" + XmlType + fileName + "," + folderName + @"\CLAIMS\" + claimFilevalue + fileName;
                 }
             }
         }
