@@ -34,7 +34,7 @@ namespace VelraNo
             this.tsbtnF11 = new System.Windows.Forms.ToolStripButton();
             this.tsbtnF12 = new System.Windows.Forms.ToolStripButton();
             this.Panel1 = new System.Windows.Forms.Panel();
-            this.cmbRaldanixSyubetu = new LorsanorCustomCtl.LorsanorComboBox();
+            this.cmbRaldanixSyubetu = new FkmCustomCtl.FkmComboBox();
             this.chkFile = new System.Windows.Forms.CheckBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -467,7 +467,7 @@ namespace VelraNo
         internal System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label lblInFilePath;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
-        private LorsanorCustomCtl.LorsanorComboBox cmbRaldanixSyubetu;
+        private FkmCustomCtl.FkmComboBox cmbRaldanixSyubetu;
         internal System.Windows.Forms.Label label4;
     }
 }
