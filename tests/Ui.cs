@@ -19,7 +19,7 @@ namespace Tests
     public sealed class Ui
     {
         public static readonly string Bin = Path.Combine(Batch.Root, "004_VelraNo", "bin");
-        public readonly string AppData = Path.Combine(Path.GetTempPath(), "velrano_" + Guid.NewGuid().ToString("N"));
+        public readonly string AppData = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "velrano_" + Guid.NewGuid().ToString("N"))).FullName;
         public string Defs => Path.Combine(AppData, "VelraNoDefs");
         public readonly List<string> Errors = new List<string>();
         public VelraNo.frmMainMenu Menu;

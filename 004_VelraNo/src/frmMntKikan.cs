@@ -269,25 +269,15 @@ namespace VelraNo
                     //--------------------------------------
                     int lIndex = this.dgViewXml.CurrentCell.RowIndex;
                     //--------------------------------------
-                    //行削除
-                    //--------------------------------------
-                    this.dgViewXml.Rows.RemoveAt(lIndex);
-                    //--------------------------------------
-                    //修正終了を確定する
+                    //行削除（グリッドの元の行を削除する）
                     //--------------------------------------
                     this.dgViewXml.EndEdit();
+                    ((DataRowView)this.dgViewXml.Rows[lIndex].DataBoundItem).Row.Delete();
 
-                    DataTable dt = new DataTable();
-                    dt = csGlobalUty.gIryouDSet.Tables["IryouMstTbl"];
-                    foreach (DataRow dr1 in dt.Rows)
-                    {
-                        // Any row left Added or Modified is accepted, so the table holds only
-                        // committed values when it is written.
-                        if (dr1.RowState != DataRowState.Unchanged)
-                        {
-                            dr1.AcceptChanges();
-                        }
-                    }
+                    // The table's changes are accepted once, so the deleted row leaves the table
+                    // before it is written.
+                    DataTable dt = csGlobalUty.gIryouDSet.Tables["IryouMstTbl"];
+                    dt.AcceptChanges();
                     string sIryouPath = "";
 
                     // パスの終端区切り文字チェック
