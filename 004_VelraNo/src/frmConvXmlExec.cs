@@ -2870,8 +2870,9 @@ namespace VelraNo
 
                 Process ps = new Process();
                 ps.StartInfo.Arguments = sbArg.ToString();
-                ps.StartInfo.WorkingDirectory = strBinPath;
-                ps.StartInfo.FileName = strCCPath;
+                // 区切り文字は実行環境のものにする（Mono の子プロセスは「\」区切りの exe パスでは隣の DLL を探せない）
+                ps.StartInfo.WorkingDirectory = strBinPath.Replace('\\', Path.DirectorySeparatorChar);
+                ps.StartInfo.FileName = strCCPath.Replace('\\', Path.DirectorySeparatorChar);
                 // If the program cannot be started, Windows shows its error dialog over this form.
                 ps.StartInfo.ErrorDialog = true;
                 ps.StartInfo.ErrorDialogParentHandle = this.Handle;
@@ -2962,8 +2963,9 @@ namespace VelraNo
 
                 Process ps = new Process();
                 ps.StartInfo.Arguments = sbArg.ToString();
-                ps.StartInfo.WorkingDirectory = strBinPath;
-                ps.StartInfo.FileName = strCCPath;
+                // 区切り文字は実行環境のものにする（Mono の子プロセスは「\」区切りの exe パスでは隣の DLL を探せない）
+                ps.StartInfo.WorkingDirectory = strBinPath.Replace('\\', Path.DirectorySeparatorChar);
+                ps.StartInfo.FileName = strCCPath.Replace('\\', Path.DirectorySeparatorChar);
                 ps.StartInfo.ErrorDialog = true;
                 ps.StartInfo.ErrorDialogParentHandle = this.Handle;
                 ps.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -3074,8 +3076,9 @@ namespace VelraNo
 
                 Process ps = new Process();
                 ps.StartInfo.Arguments = sbArg.ToString();
-                ps.StartInfo.WorkingDirectory = strBinPath;
-                ps.StartInfo.FileName = strCCPath;
+                // 区切り文字は実行環境のものにする（Mono の子プロセスは「\」区切りの exe パスでは隣の DLL を探せない）
+                ps.StartInfo.WorkingDirectory = strBinPath.Replace('\\', Path.DirectorySeparatorChar);
+                ps.StartInfo.FileName = strCCPath.Replace('\\', Path.DirectorySeparatorChar);
                 ps.StartInfo.ErrorDialog = true;
                 ps.StartInfo.ErrorDialogParentHandle = this.Handle;
                 ps.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;

@@ -704,8 +704,8 @@ namespace VelraNo
 
             try
             {
-                // Restoring copies the chosen file over the fixed-name file in RaldanixXmlDefs and
-                // replaces it entirely.
+                // Restoring copies the chosen file over the selected type's file in RaldanixXmlDefs
+                // and replaces it entirely.
                 if (MessageBox.Show("XML変換_項目マスタ設定を復元しますか？", "VelraNo", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                 {
 
@@ -713,11 +713,11 @@ namespace VelraNo
                     xmlfilename = "";
                     if (csGlobalUty.gstrAppDataPath.EndsWith("\\"))
                     {
-                        xmlfilename = csGlobalUty.gstrAppDataPath + "RaldanixXmlDefs\\XmlItem.xml";
+                        xmlfilename = csGlobalUty.gstrAppDataPath + "RaldanixXmlDefs\\RaldanixXmlItem_" + cmbRaldanixSyubetu.SelectedValue.ToString() + ".xml";
                     }
                     else
                     {
-                        xmlfilename = csGlobalUty.gstrAppDataPath + "\\RaldanixXmlDefs\\XmlItem.xml";
+                        xmlfilename = csGlobalUty.gstrAppDataPath + "\\RaldanixXmlDefs\\RaldanixXmlItem_" + cmbRaldanixSyubetu.SelectedValue.ToString() + ".xml";
                     }
 
                     //ファイル取込み
@@ -754,11 +754,11 @@ namespace VelraNo
                     xmlfilename = "";
                     if (csGlobalUty.gstrAppDataPath.EndsWith("\\"))
                     {
-                        xmlfilename = csGlobalUty.gstrAppDataPath + "RaldanixXmlDefs\\XmlValueConvert.xml";
+                        xmlfilename = csGlobalUty.gstrAppDataPath + "RaldanixXmlDefs\\RaldanixXmlValueConvert_" + cmbRaldanixSyubetu.SelectedValue.ToString() + ".xml";
                     }
                     else
                     {
-                        xmlfilename = csGlobalUty.gstrAppDataPath + "\\RaldanixXmlDefs\\XmlValueConvert.xml";
+                        xmlfilename = csGlobalUty.gstrAppDataPath + "\\RaldanixXmlDefs\\RaldanixXmlValueConvert_" + cmbRaldanixSyubetu.SelectedValue.ToString() + ".xml";
                     }
 
                     openFileDialog.CheckFileExists = true;

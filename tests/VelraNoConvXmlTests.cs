@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("VelraNo")]
+    public class VelraNoConvXmlTests
+    {
+        // 入力 CSV の列（RaldanixXmlItem_21.xml の CSVNO）: 0-15 基本情報、16 1020000001、17-24 初回面接と集計、47-59 決済
+        public static string InputRow(string no, string name, string sex, string firstDate)
+        {
+            var f = Enumerable.Repeat("", 60).ToArray();
+            string[] head = { "1234" + no, "記号", "番号" + no, name, "19600401", sex, "100-0001", "", "", "", "20261201", "1310000002" };
+            head.CopyTo(f, 0);
+            string[] body = { "積極的支援", firstDate, "1", "30", "1", "85.0", "68.5", "180", "" };
+            body.CopyTo(f, 16);
+            string[] kessai = { "1", "2", "3000", "", "", "20000", "0.4", "", "180", "8000", "1", "3000", "5000" };
+            kessai.CopyTo(f, 47);
+            return string.Join(",", f);
+        }
+
+        [Fact]
+        public void CsvToXml_ConvertsGoodRowsIntoTheArchiveAndListsTheBadRow()
+        {
+            var ui = new Ui();
+            string inDir = Directory.CreateDirectory(Path.Combine(ui.AppData, "in")).FullName;
+            string outDir = Directory.CreateDirectory(Path.Combine(ui.AppData, "out")).FullName;
+            string input = Path.Combine(inDir, "input.csv");
+            File.WriteAllText(input, string.Join("\r\n", new[]
+            {
+                "header",
+                InputRow("1", "山田太郎", "男", "20261201"),
+                InputRow("2", "鈴木花子", "女", ""),
+                InputRow("3", "佐藤次郎", "男", "20261203"),
+            }) + "\r\n", Batch.SJis);
+            string state = null;
+            ui.Then(() =>
+              {
+                  Ui.Get<Button>(ui.Menu, "fkmBtnXmlConv").PerformClick();
+                  Form conv = ui.Menu.MdiChildren.Single();
+                  Ui.Get<Label>(conv, "lblInFilePath").Text = input;
+                  Ui.Get<Label>(conv, "lblOutFilePath").Text = outDir;
+                  Ui.Get<CheckBox>(conv, "chkItemCheck").Checked = true;
+                  Ui.Get<CheckBox>(conv, "chkDaikou").Checked = true;
+                  Ui.Call(conv, "tsbtnF06_Click");
+              })
+              .Answer(m => Assert.Equal("XML変換を行いますか？", m))
+              .Until(() =>
+              {
+                  var exec = Application.OpenForms.OfType<VelraNo.frmConvXmlExec>().FirstOrDefault();
+                  if (exec == null || !Ui.Get<Label>(exec, "lblState").Text.StartsWith("変換処理が終了しました")) return false;
+                  state = Ui.Get<Label>(exec, "lblState").Text;
+                  exec.Close();
+                  return true;
+              });
+            ui.Run(300);
+
+            Assert.True(ui.Errors.Count == 0, string.Join("\n", ui.Errors));
+            Assert.Equal("変換処理が終了しました。\r\n入力フォルダ内のエラーファイルを参照してください！", state);
+            string error = File.ReadAllText(Path.Combine(inDir, "Error.csv"), Batch.SJis);
+            Assert.Contains("鈴木花子", error);
+            Assert.DoesNotContain("山田太郎", error);
+            string zipPath = Directory.GetFiles(outDir, "*.zip").Single();
+            using (var zip = ZipFile.OpenRead(zipPath))
+            {
+                var names = zip.Entries.Select(e => e.FullName).ToArray();
+                Assert.Equal(2, names.Count(n => n.Contains("/DATA/g")));
+                Assert.Equal(2, names.Count(n => n.Contains("/CLAIMS/p")));
+                Assert.Contains(names, n => n.EndsWith("/ix08_V08.xml"));
+                Assert.Contains(names, n => n.EndsWith("/su08_V08.xml"));
+                string data = string.Join("\n", zip.Entries.Where(e => e.FullName.Contains("/DATA/")).Select(e => new StreamReader(e.Open()).ReadToEnd()));
+                Assert.Contains("<width value=\"30\" unit=\"min\" />", data);
+                Assert.Contains("<value xsi:type=\"CD\" code=\"1\" codeSystem=\"1.2.392.200119.6.3005\" />", data);   // 積極的支援 → 1
+            }
+        }
+    }
+}
