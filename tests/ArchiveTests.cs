@@ -11,7 +11,7 @@ namespace Tests
     {
         static readonly string Today = DateTime.Now.ToString("yyyyMMdd");
 
-        static void WriteGuidancePairs(Batch b)
+        internal static void WriteGuidancePairs(Batch b)
         {
             b.Write("Temp/Csv_Data/RaldanixData1.csv",
                 "G0001,12345678,記号１,１２３,山田太郎,19600401,1,100-0001,12345678901,20270331,98765432109,20261201,1310000002,千代田健康クリニック,100-0005,東京都千代田区丸の内２－２,0398765432,1",

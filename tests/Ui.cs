@@ -44,11 +44,22 @@ namespace Tests
         static string Text(Form box) => (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
         static bool IsError(Form box) => Text(box).StartsWith("エラーが発生しました。");
 
-        public static T Get<T>(object form, string field) =>
-            (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        public static T Get<T>(object form, string field)
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(form);
+            }
+            throw new MissingFieldException(form.GetType().Name, field);
+        }
 
-        public static void Call(object form, string handler) =>
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+        public static void Call(object form, string handler)
+        {
+            Type t = form.GetType();
+            while (t.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly) == null) t = t.BaseType;
+            t.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
 
         /// <summary>メニューを起動して手順を最後まで流す（既定 120 秒で打ち切り）。</summary>
         public void Run(int timeoutSeconds = 120)
@@ -56,6 +67,7 @@ namespace Tests
             Exception failure = null;
             bool posted = false;
             int running = 0;
+            var openForms = new List<string>();
             string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             string oldDir = Directory.GetCurrentDirectory();
             Directory.CreateDirectory(AppData);
@@ -72,10 +84,11 @@ namespace Tests
                         Errors.Add(Text(box));
                         box.Controls.OfType<Button>().First().PerformClick();
                     }
+                    openForms = Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.GetType().Name.EndsWith("MessageBoxForm") ? " " + Text(f) : "")).ToList();
                     if (failure != null || steps.Count == 0)
                     {
                         timer.Stop();
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.Cancel;
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
                         Menu.BeginInvoke((Action)(() => Application.Exit()));
                         return;
                     }
@@ -106,7 +119,7 @@ namespace Tests
             bool ended = thread.Join(TimeSpan.FromSeconds(timeoutSeconds));
             Directory.SetCurrentDirectory(oldDir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-            if (!ended) throw new TimeoutException("VelraNo の手順が終わらない（残り " + steps.Count + "）");
+            if (!ended) throw new TimeoutException("VelraNo の手順が終わらない（残り " + steps.Count + "）: " + string.Join(" / ", Errors.Concat(openForms)), failure);
             if (failure != null) throw new Exception("手順で失敗", failure);
         }
     }
