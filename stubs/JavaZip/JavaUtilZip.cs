@@ -7,20 +7,18 @@ namespace java.util.zip
 {
     public class ZipEntry
     {
-        public const int STORED = 0;
         public const int DEFLATED = 8;
 
         internal readonly string name;
-        internal int method = DEFLATED;
 
         public ZipEntry(string name)
         {
             this.name = name;
         }
 
+        /// <summary>呼出し側は DEFLATED だけを指定する（エントリは常に圧縮して書く）</summary>
         public void setMethod(int method)
         {
-            this.method = method;
         }
     }
 
@@ -37,8 +35,7 @@ namespace java.util.zip
         public void putNextEntry(ZipEntry entry)
         {
             closeEntry();
-            CompressionLevel level = entry.method == ZipEntry.STORED ? CompressionLevel.NoCompression : CompressionLevel.Optimal;
-            entryStream = archive.CreateEntry(entry.name, level).Open();
+            entryStream = archive.CreateEntry(entry.name, CompressionLevel.Optimal).Open();
         }
 
         public void write(sbyte[] b, int off, int len)

@@ -69,8 +69,6 @@ namespace System.Management
             this.items = items;
         }
 
-        public int Count => items.Length;
-
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
