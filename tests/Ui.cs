@@ -87,8 +87,11 @@ namespace Tests
                     openForms = Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.GetType().Name.EndsWith("MessageBoxForm") ? " " + Text(f) : "")).ToList();
                     if (failure != null || steps.Count == 0)
                     {
-                        timer.Stop();
+                        // モーダル画面を閉じ、手順が抜けてから（入れ子のメッセージループの外で）終える。
+                        // 入れ子のループの中で Application.Exit すると、Mono では終了の通知がそのループに食われて止まる
                         foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
+                        if (posted || running > 0) return;
+                        timer.Stop();
                         Menu.BeginInvoke((Action)(() => Application.Exit()));
                         return;
                     }
@@ -114,6 +117,7 @@ namespace Tests
                 Menu.Shown += (s, e) => timer.Start();
                 Application.Run(Menu);
             });
+            thread.IsBackground = true;   // 止まったままでもテストのプロセスは終われる
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             bool ended = thread.Join(TimeSpan.FromSeconds(timeoutSeconds));
