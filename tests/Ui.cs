@@ -117,12 +117,12 @@ namespace Tests
                 Menu.Shown += (s, e) => timer.Start();
                 Application.Run(Menu);
             });
-            thread.IsBackground = true;   // 止まったままでもテストのプロセスは終われる
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             bool ended = thread.Join(TimeSpan.FromSeconds(timeoutSeconds));
             Directory.SetCurrentDirectory(oldDir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            if (!ended) thread.IsBackground = true;   // 止まったままでもテストのプロセスは終われる（打ち切ったときだけ背景にする）
             if (!ended) throw new TimeoutException("VelraNo の手順が終わらない（残り " + steps.Count + "）: " + string.Join(" / ", Errors.Concat(openForms)), failure);
             if (failure != null) throw new Exception("手順で失敗", failure);
         }
