@@ -128,12 +128,15 @@ namespace Tests
               .Until(() => Application.OpenForms.OfType<VelraNo.frmConvXmlMntSub>().Any())
               .Then(() =>
               {
+                  // F1 で追加した行の FROM・TO に入力し、F8 で「動機付け支援」の行を削除して保存する
                   var sub = Application.OpenForms.OfType<VelraNo.frmConvXmlMntSub>().Single();
-                  var view = (System.Data.DataView)Ui.Get<DataGridView>(sub, "dgViewValue").DataSource;
-                  var row = view.AddNew();
-                  row["FROM"] = "積極";
-                  row["TO"] = "1";
-                  row.EndEdit();
+                  var grid = Ui.Get<DataGridView>(sub, "dgViewValue");
+                  Ui.Call(sub, "tsbtnF01_Click");
+                  grid.CurrentCell.Value = "積極";
+                  grid.CurrentCell = grid.CurrentRow.Cells["TO"];
+                  grid.CurrentCell.Value = "1";
+                  grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["FROM"].Value == "動機付け支援").Cells["FROM"];
+                  Ui.Call(sub, "tsbtnF08_Click");
                   Ui.Call(sub, "tsbtnF04_Click");
               })
               .Answer(m => Assert.Equal("保存しました。", m))
@@ -145,6 +148,9 @@ namespace Tests
             var ds = new System.Data.DataSet();
             ds.ReadXml(Path.Combine(ui.Defs, "RaldanixXmlDefs", "RaldanixXmlItem_21.xml"));
             Assert.Equal("21", ds.Tables[0].Select("XMLITEMCODE='1022001032'").Single()["CSVNO"].ToString());
+            var values = new System.Data.DataSet();
+            values.ReadXml(Path.Combine(ui.Defs, "RaldanixXmlDefs", "RaldanixXmlValueConvert_21.xml"));
+            Assert.Equal(new[] { "積極的支援", "積極" }, values.Tables[0].Select("XMLITEMCODE='1020000001'").Select(r => r["FROM"].ToString()));
             Assert.Equal("変換処理が終了しました。", state);
             string data = DataXml(Directory.GetFiles(outDir, "*.zip").Single());
             Assert.Contains("<code code=\"1022001032\" />\r\n                  <value xsi:type=\"PQ\" value=\"85.0\" unit=\"kg\" />".Replace("\r\n", Environment.NewLine), data);

@@ -10,7 +10,7 @@ namespace VelraNo
     /// <summary>
     /// 値変換マスタ設定画面（CSV→XML 用）。呼出し側が静的項目を設定して ShowDialog する。
     /// RaldanixXmlDefs\RaldanixXmlValueConvert_種別.xml のうち、項目コードと繰返しが一致する行の
-    /// 変換前(FROM)→変換後(TO)を追加・変更・削除し、F4 で保存、F12 で閉じる。
+    /// 変換前(FROM)→変換後(TO)を F1 で追加、変更、F8 で削除し、F4 で保存、F12 で閉じる。
     /// </summary>
     public class frmConvXmlMntSub : Form
     {
@@ -29,7 +29,9 @@ namespace VelraNo
         private DataSet mValueConvertdSet;
 
         private ToolStrip toolStrip;
+        private ToolStripButton tsbtnF01;
         private ToolStripButton tsbtnF04;
+        private ToolStripButton tsbtnF08;
         private ToolStripButton tsbtnF12;
         private Label lblItem;
         private DataGridView dgViewValue;
@@ -86,8 +88,25 @@ namespace VelraNo
 
         private void frmMntSub_KeyDown(object sender, KeyEventArgs e)
         {
+            if (e.KeyCode == Keys.F1) { tsbtnF01_Click(tsbtnF01, new EventArgs()); }
             if (e.KeyCode == Keys.F4) { tsbtnF04_Click(tsbtnF04, new EventArgs()); }
+            if (e.KeyCode == Keys.F8) { tsbtnF08_Click(tsbtnF08, new EventArgs()); }
             if (e.KeyCode == Keys.F12) { tsbtnF12_Click(tsbtnF12, new EventArgs()); }
+        }
+
+        // [F01]追加（グリッドの新規行は使わない。DataView に行を足し、その FROM から入力する）
+        private void tsbtnF01_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                dgViewValue.EndEdit();
+                ((DataView)dgViewValue.DataSource).AddNew().EndEdit();
+                dgViewValue.CurrentCell = dgViewValue.Rows[dgViewValue.Rows.Count - 1].Cells["FROM"];
+            }
+            catch (Exception ex)
+            {
+                csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, MethodInfo.GetCurrentMethod().Name, ex.Message.ToString());
+            }
         }
 
         // [F04]保存
@@ -107,6 +126,21 @@ namespace VelraNo
             }
         }
 
+        // [F08]削除（現在行の元の行を削除する。Mono では Delete キーで行が消えない）
+        private void tsbtnF08_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (dgViewValue.CurrentRow == null) { return; }
+                dgViewValue.EndEdit();
+                ((DataRowView)dgViewValue.CurrentRow.DataBoundItem).Delete();
+            }
+            catch (Exception ex)
+            {
+                csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, MethodInfo.GetCurrentMethod().Name, ex.Message.ToString());
+            }
+        }
+
         // [F12]終了
         private void tsbtnF12_Click(object sender, EventArgs e)
         {
@@ -119,7 +153,7 @@ namespace VelraNo
             this.lblItem = new System.Windows.Forms.Label();
             this.dgViewValue = new System.Windows.Forms.DataGridView();
             // 
-            // toolStrip（F1～F12。使用するのは F4 保存と F12 終了）
+            // toolStrip（F1～F12。使用するのは F1 追加、F4 保存、F8 削除と F12 終了）
             // 
             this.toolStrip.AutoSize = false;
             this.toolStrip.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
@@ -135,7 +169,9 @@ namespace VelraNo
                 btn.Size = new System.Drawing.Size(72, 40);
                 btn.Enabled = false;
                 this.toolStrip.Items.Add(btn);
+                if (i == 1) { this.tsbtnF01 = btn; btn.Text = "追加\r\n(F1)"; btn.Enabled = true; btn.Click += new System.EventHandler(this.tsbtnF01_Click); }
                 if (i == 4) { this.tsbtnF04 = btn; btn.Text = "保存\r\n(F4)"; btn.Enabled = true; btn.Click += new System.EventHandler(this.tsbtnF04_Click); }
+                if (i == 8) { this.tsbtnF08 = btn; btn.Text = "削除\r\n(F8)"; btn.Enabled = true; btn.Click += new System.EventHandler(this.tsbtnF08_Click); }
                 if (i == 12) { this.tsbtnF12 = btn; btn.Text = "終了\r\n(F12)"; btn.Enabled = true; btn.Click += new System.EventHandler(this.tsbtnF12_Click); }
             }
             // 
@@ -149,7 +185,7 @@ namespace VelraNo
             // 
             // dgViewValue
             // 
-            this.dgViewValue.AllowUserToAddRows = true;
+            this.dgViewValue.AllowUserToAddRows = false;
             this.dgViewValue.AllowUserToDeleteRows = true;
             this.dgViewValue.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgViewValue.Name = "dgViewValue";
