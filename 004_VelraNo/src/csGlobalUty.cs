@@ -104,7 +104,18 @@ namespace VelraNo
                     }
 
                     string stDestPath = gstrAppDataPath;
-                    CopyDirectory(stSourcePath, stDestPath, true);
+                    try
+                    {
+                        CopyDirectory(stSourcePath, stDestPath, true);
+                    }
+                    catch
+                    {
+                        if (Directory.Exists(stDestPath))
+                        {
+                            Directory.Delete(stDestPath, true);
+                        }
+                        throw;
+                    }
                 }
 
             }
