@@ -55,9 +55,14 @@ namespace Tests
             var (zip, dir) = MakeArchive(ui.AppData);
             string outDir = Directory.CreateDirectory(Path.Combine(ui.AppData, "csv")).FullName;
             string noData = Directory.CreateDirectory(Path.Combine(ui.AppData, "empty")).FullName;
+            string again = Path.Combine(Directory.CreateDirectory(Path.Combine(ui.AppData, "again")).FullName, Path.GetFileName(zip));
+            File.Copy(zip, again);   // 同じ zip 名で DATA が 1 件少ない
+            using (var z = ZipFile.Open(again, ZipArchiveMode.Update))
+                z.Entries.First(e => e.FullName.Contains("/DATA/")).Delete();
             string s1 = null, s2 = null;
             Convert(ui, false, dir, Path.Combine(outDir, "folder.csv"), s => s1 = s);
             Convert(ui, true, zip, Path.Combine(outDir, "zip.csv"), s => s2 = s);
+            Convert(ui, true, again, Path.Combine(outDir, "again.csv"), _ => { });
             ui.Then(() =>
               {
                   Form conv = ui.Menu.MdiChildren.Single();
@@ -80,6 +85,7 @@ namespace Tests
             Assert.Contains(lines.Skip(1), l => l.Contains("動機付け支援"));   // 1020000001 の 2 → 値変換
             Assert.Contains(lines.Skip(1), l => l.Contains("定額負担"));       // 決済の窓口負担区分 2 → 値変換
             Assert.Equal(lines, File.ReadAllLines(Path.Combine(outDir, "zip.csv"), Batch.SJis));
+            Assert.Equal(2, File.ReadAllLines(Path.Combine(outDir, "again.csv"), Batch.SJis).Length);
             Assert.False(File.Exists(Path.Combine(outDir, "none.csv")));
         }
 

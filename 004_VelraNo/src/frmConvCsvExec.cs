@@ -3314,7 +3314,7 @@ namespace VelraNo
             try
             {
                 string strFilepath = gstrInFilePath;
-                string strExtractPath = csGlobalUty.gstrAppDataPath;
+                string strExtractPath = csGlobalUty.gstrAppDataPath + @"\Temp" + @"\";
                 string dummyPassword = "";
 
                 ICSharpCode.SharpZipLib.Zip.FastZip injesk =
@@ -3325,14 +3325,15 @@ namespace VelraNo
                 injesk.RestoreDateTimeOnExtract = true;
                 injesk.CreateEmptyDirectories = true;
 
-                // Extraction goes to the application data root given by strExtractPath.
+                // Extraction goes to the Temp folder under the application data path, given by
+                // strExtractPath.
                 injesk.ExtractZip(strFilepath,
                     strExtractPath, dummyPassword);
 
                 // The input folder becomes the extraction root plus the zip name without its
-                // extension. For example, "abc.zip" gives "<AppData>\abc", and DATA and CLAIMS are
-                // then looked for beneath it. The archive must therefore hold a top folder named
-                // like the zip file.
+                // extension. For example, "abc.zip" gives "<AppData>\Temp\abc", and DATA and
+                // CLAIMS are then looked for beneath it. The archive must therefore hold a top
+                // folder named like the zip file.
                 if (strExtractPath.EndsWith(@"\"))
                     gstrInDirPath = strExtractPath + Path.GetFileNameWithoutExtension(strFilepath);
                 else
