@@ -89,6 +89,12 @@ namespace Tests
             Assert.False(File.Exists(Path.Combine(outDir, "none.csv")));
         }
 
+        static void Select(Form mnt, string xmlItemCode)
+        {
+            var grid = Ui.Get<DataGridView>(mnt, "dgViewXml");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["XML_XMLITEMCODE"].Value.ToString() == xmlItemCode).Cells["XML_XMLITEMCODE"];
+        }
+
         [Fact]
         public void CsvMapping_F1AddsAnItemAndTheValueEditorChangesTheNextConversion()
         {
@@ -110,12 +116,23 @@ namespace Tests
                   grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["CSV_XMLITEMCODE"].Value.ToString() == "1042800117").Cells["CSV_XMLITEMCODE"];
                   Ui.Call(search, "tsbtnF09_Click");
               })
+              .Then(() =>
+              {
+                  // F2 で削除し、その次の行を ▲ で上げる
+                  Select(mnt, "算定金額");
+                  Ui.Call(mnt, "tsbtnF02_Click");
+              })
+              .Answer(m => Assert.Equal("選択項目を削除しますか？", m))
+              .Then(() =>
+              {
+                  Select(mnt, "窓口負担徴収状況");
+                  Ui.Call(mnt, "btnUp_Click");
+              })
               .Then(() => Ui.Call(mnt, "tsbtnF04_Click"))
               .Answer(m => Assert.Equal("マスタ登録を行いますか？", m))
               .Then(() =>
               {
-                  var grid = Ui.Get<DataGridView>(mnt, "dgViewXml");
-                  grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["XML_XMLITEMCODE"].Value.ToString() == "1020000001").Cells["XML_XMLITEMCODE"];
+                  Select(mnt, "1020000001");
                   Ui.Call(mnt, "tsbtnF07_Click");
               })
               .Until(() => Application.OpenForms.OfType<VelraNo.frmConvCsvMntSub>().Any())
@@ -135,6 +152,9 @@ namespace Tests
             var ds = new System.Data.DataSet();
             ds.ReadXml(Path.Combine(ui.Defs, "RaldanixCsvDefs", "RaldanixCsvItem_21.xml"));
             Assert.Single(ds.Tables[0].Select("XMLITEMCODE='1042800117'"));
+            var codes = ds.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["XMLITEMCODE"].ToString()).ToList();
+            Assert.DoesNotContain("算定金額", codes);
+            Assert.Equal(codes.IndexOf("計画上のポイント数") - 1, codes.IndexOf("窓口負担徴収状況"));
             string[] lines = File.ReadAllLines(output, Batch.SJis);
             Assert.Contains("実施した継続的支援ポイント合計", lines[0]);
             Assert.Contains(lines.Skip(1), l => l.Contains(",積極,"));

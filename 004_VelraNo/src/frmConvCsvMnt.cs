@@ -174,19 +174,19 @@ namespace VelraNo
                     // the highlighted row.
                     currentRow = dgViewXml.CurrentCell.RowIndex;
 
-                    // The grid is bound to the table's view, so removing the grid row deletes the
-                    // matching DataRow as well.
-                    dgViewXml.Rows.RemoveAt(currentRow);
+                    // The row is deleted through the DataRowView bound to the grid row, so the
+                    // matching DataRow is marked Deleted and the grid drops it.
+                    ((DataRowView)dgViewXml.Rows[currentRow].DataBoundItem).Delete();
                     dgViewXml.EndEdit();
 
                     DataTable tblDataTable = new DataTable();
                     tblDataTable = mxmldSet.Tables[0];
 
-                    // Only the first row whose state is not Unchanged is committed, then the loop
-                    // stops. Committing a row marked Deleted takes it out of the table for good.
+                    // Only the first row marked Deleted is committed, then the loop stops.
+                    // Committing a row marked Deleted takes it out of the table for good.
                     foreach (DataRow dr in tblDataTable.Rows)
                     {
-                        if (dr.RowState != DataRowState.Unchanged)
+                        if (dr.RowState == DataRowState.Deleted)
                         {
                             dr.AcceptChanges();
                             break;
