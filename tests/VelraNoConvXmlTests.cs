@@ -66,15 +66,17 @@ namespace Tests
                 InputRow("1", "山田太郎", "男", "20261201"),
                 InputRow("2", "鈴木花子", "女", ""),
                 InputRow("3", "佐藤次郎", "男", "20261203"),
+                InputRow("4", "高橋三郎", "男", "20261204").Replace("1310000002", "131000000X"),   // 数字でない機関番号
             }) + "\r\n", Batch.SJis);
             string state = null;
             Convert(ui, input, outDir, s => state = s);
             ui.Run(300);
 
-            Assert.True(ui.Errors.Count == 0, string.Join("\n", ui.Errors));
+            Assert.True(ui.Errors.Count == 1 && ui.Errors[0].Contains("subItemCheck"), string.Join("\n", ui.Errors));   // 高橋三郎 の機関番号
             Assert.Equal("変換処理が終了しました。\r\n入力フォルダ内のエラーファイルを参照してください！", state);
             string error = File.ReadAllText(Path.Combine(inDir, "Error.csv"), Batch.SJis);
             Assert.Contains("鈴木花子", error);
+            Assert.Contains("高橋三郎", error);
             Assert.DoesNotContain("山田太郎", error);
             string zipPath = Directory.GetFiles(outDir, "*.zip").Single();
             using (var zip = ZipFile.OpenRead(zipPath))

@@ -300,9 +300,9 @@ namespace VelraNo
                     // between rows.
                     System.Windows.Forms.Application.DoEvents();
 
-                    // Breaking here does not skip the steps after the loop. The writers are still
-                    // closed and the converter and archive still run on the rows written so far.
-                    // Only the final status text and button swap are skipped.
+                    // Breaking here still closes the writers, but the converter, archive and error
+                    // file steps after the loop are skipped, as are the final status text and
+                    // button swap.
                     if (mblnResult)
                     {
                         break;
@@ -320,6 +320,28 @@ namespace VelraNo
                         // intermediate file. Its KEY1 number is simply absent from the outputs, so
                         // key values can have gaps.
                         subItemCheck(strDatas);
+                        if (!this.mblnRecErr)
+                        {
+                            // Every line of the row is built before any is written, so a row
+                            // that fails in any builder goes to the error text only.
+                            strData = "";
+                            subOutRaldanixData1(strDatas, ref strData);
+                            strData90030 = "";
+                            subOutRaldanixData90030(strDatas, ref strData90030);
+                            strData90070 = "";
+                            subOutRaldanixData90070(strDatas, ref strData90070);
+                            if (gstrRaldanixSyubetu != "21")
+                            {
+                                strData90050 = "";
+                                subOutRaldanixData90050(strDatas, ref strData90050);
+                                strData90060 = "";
+                                subOutRaldanixData90060(strDatas, ref strData90060);
+                                strData90040 = "";
+                                subOutRaldanixData90040(strDatas, ref strData90040);
+                            }
+                            strData1 = "";
+                            if (gblnKessaiOpt) subOutKessaiData1(strDatas, ref strData1);
+                        }
                         if (this.mblnRecErr)
                         {
                             // The line break goes only before the second and later rejected rows.
@@ -340,43 +362,18 @@ namespace VelraNo
                             // same KEY1. This keeps the files aligned row for row.
                             if (gstrRaldanixSyubetu == "21")
                             {
-                                strData = "";
-                                subOutRaldanixData1(strDatas, ref strData);
                                 msWriter1.WriteLine(strData);
-
-                                strData90030 = "";
-                                subOutRaldanixData90030(strDatas, ref strData90030);
                                 msWriter90030.WriteLine(strData90030);
-
-                                strData90070 = "";
-                                subOutRaldanixData90070(strDatas, ref strData90070);
                                 msWriter90070.WriteLine(strData90070);
 
                             }
                             else
                             {
-                                strData = "";
-                                subOutRaldanixData1(strDatas, ref strData);
                                 msWriter1.WriteLine(strData);
-
-                                strData90030 = "";
-                                subOutRaldanixData90030(strDatas, ref strData90030);
                                 msWriter90030.WriteLine(strData90030);
-
-                                strData90050 = "";
-                                subOutRaldanixData90050(strDatas, ref strData90050);
                                 msWriter90050.WriteLine(strData90050);
-
-                                strData90060 = "";
-                                subOutRaldanixData90060(strDatas, ref strData90060);
                                 msWriter90060.WriteLine(strData90060);
-
-                                strData90040 = "";
-                                subOutRaldanixData90040(strDatas, ref strData90040);
                                 msWriter90040.WriteLine(strData90040);
-
-                                strData90070 = "";
-                                subOutRaldanixData90070(strDatas, ref strData90070);
                                 msWriter90070.WriteLine(strData90070);
 
                             }
@@ -385,8 +382,6 @@ namespace VelraNo
                             // Its file is still created and closed either way.
                             if (gblnKessaiOpt)
                             {
-                                strData1 = "";
-                                subOutKessaiData1(strDatas, ref strData1);
                                 msWriterK1.WriteLine(strData1);
                             }
                         }
@@ -412,6 +407,11 @@ namespace VelraNo
 
                 srs.Close(); ;
                 srs.Dispose();
+
+                if (mblnResult)
+                {
+                    return;
+                }
 
                 this.lblState.Text = "XML出力中";
                 this.lblState.Refresh();
@@ -693,6 +693,8 @@ namespace VelraNo
             }
             catch (Exception ex)
             {
+                this.mblnRecErr = true;
+                this.msbErrMsg.Append(":" + ex.Message + " ");
                 csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, "subItemCheck", ex.Message);
             }
         }
@@ -1218,6 +1220,8 @@ namespace VelraNo
             }
             catch (Exception ex)
             {
+                this.mblnRecErr = true;
+                this.msbErrMsg.Append(":" + ex.Message + " ");
                 csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, "subOutRaldanixData1", ex.Message);
             }
         }
@@ -1295,6 +1299,8 @@ namespace VelraNo
             }
             catch (Exception ex)
             {
+                this.mblnRecErr = true;
+                this.msbErrMsg.Append(":" + ex.Message + " ");
                 csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, "subOutRaldanixData90030", ex.Message);
             }
         }
@@ -1371,6 +1377,8 @@ namespace VelraNo
             }
             catch (Exception ex)
             {
+                this.mblnRecErr = true;
+                this.msbErrMsg.Append(":" + ex.Message + " ");
                 csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, "subOutRaldanixData90050", ex.Message);
             }
         }
@@ -1447,6 +1455,8 @@ namespace VelraNo
             }
             catch (Exception ex)
             {
+                this.mblnRecErr = true;
+                this.msbErrMsg.Append(":" + ex.Message + " ");
                 csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, "subOutRaldanixData90060", ex.Message);
             }
         }
@@ -1503,6 +1513,8 @@ namespace VelraNo
             }
             catch (Exception ex)
             {
+                this.mblnRecErr = true;
+                this.msbErrMsg.Append(":" + ex.Message + " ");
                 csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, "subOutRaldanixData90070", ex.Message);
             }
         }
@@ -1774,6 +1786,8 @@ namespace VelraNo
             }
             catch (Exception ex)
             {
+                this.mblnRecErr = true;
+                this.msbErrMsg.Append(":" + ex.Message + " ");
                 csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, "subOutRaldanixData90040", ex.Message);
             }
         }
@@ -2511,6 +2525,8 @@ namespace VelraNo
             }
             catch (Exception ex)
             {
+                this.mblnRecErr = true;
+                this.msbErrMsg.Append(":" + ex.Message + " ");
                 csGlobalUty.subCmnErrMsgProc(mcMODULE_NAME, "subOutKessaiData1", ex.Message);
             }
         }
