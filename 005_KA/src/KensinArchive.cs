@@ -87,6 +87,11 @@ namespace KA
 				this.errorMessageWrite(strRet);
 			}
 
+			if (ret != 0)
+			{
+				return (ret);
+			}
+
 			// ファイル一覧取得
 			getFileNameList();
 
