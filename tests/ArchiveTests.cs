@@ -56,6 +56,11 @@ namespace Tests
                 }
                 Assert.Contains(root + "\\CLAIMS\\p1310000001", b.Read("App_Data/Log/successList.txt"));
                 Assert.Empty(Directory.GetFileSystemEntries(b.P("Temp/Xml_Data")));   // -d
+
+                // -o1 と -s で機関ごとに分け、-f の出力フォルダの下に置く
+                WriteGuidancePairs(b);
+                Assert.Equal(0, b.Run("特定保健指導_アーカイブ", "-b", "1", "-d", "-c", "0", "-e", "2", "-p", b.P("out"), "-r", "13999999", "-o1", "-s", "1310000001", "-f", "sub"));
+                Assert.True(File.Exists(b.P("out/sub/1310000002/1310000001_13999999_" + Today + "0_2.zip")));
             }
         }
 

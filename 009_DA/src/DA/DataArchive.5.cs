@@ -360,8 +360,8 @@ namespace DA
                             // Only the part of the root folder name before the first backslash is
                             // used as the folder to compress.
                             string stfolderName = RootFolderNameList[DirNameMob].Split(new char[] { '\\' })[0];
-                            Directory.CreateDirectory(OutFolderName + stfolderName);
-                            dirCompThread = new DirectoriesCompression(XXComn.Xml_DataFolderPath + stfolderName, OutFolderName + stfolderName, スレッド数, new CallBack(ResultCallback));
+                            Directory.CreateDirectory(Path.Combine(OutFolderName, stfolderName));
+                            dirCompThread = new DirectoriesCompression(XXComn.Xml_DataFolderPath + stfolderName, Path.Combine(OutFolderName, stfolderName), スレッド数, new CallBack(ResultCallback));
                             dirCompThread.CompressionThread();
                         }
                     }
