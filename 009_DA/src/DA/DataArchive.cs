@@ -218,9 +218,12 @@ namespace DA
             CsvSrcReaderBuf = new string[CsvSrcFileNames.Count][];
             //csvファイルを開く
             string errMessage = csvFileReadInit();
-            // The CSV readers are opened once and are never rewound. The first root folder
-            // therefore consumes all the matching rows, and later folders get no ASU output.
+            // The CSV readers are opened once and are rewound to the start for each root folder.
             for (int i = 0; i < RootFolderNameList.Count; i++) {
+                for (int j = 0; j < CsvSrcReader.Length; j++) {
+                    CsvSrcReader[j].BaseStream.Seek(0, SeekOrigin.Begin);
+                    CsvSrcReader[j].DiscardBufferedData();
+                }
                 var CheckUpInfo = new DirectoryInfo(XXComn.Xml_DataFolderPath + RootFolderNameList[i] + @"\CHECKUP");
                 var GuidanceInfo = new DirectoryInfo(XXComn.Xml_DataFolderPath + RootFolderNameList[i] + @"\GUIDANCE");
                 setAixDataRec(RootFolderNameList[i], CheckUpInfo, GuidanceInfo);
