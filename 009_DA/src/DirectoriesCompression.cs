@@ -209,6 +209,7 @@ class DirectoriesCompression
         int error = 0;
         try
         {
+            listTargetDirPath.Clear();
             if (Directory.Exists(dirPath) == true)
             {
                 DirectoryInfo di = new DirectoryInfo(dirPath);
@@ -223,12 +224,16 @@ class DirectoriesCompression
                     }
                     else
                     {
-                        // The list is never cleared, so a second run on the same instance packs
-                        // earlier folders again.
+                        // The list is cleared at the start of each search, so only folders found
+                        // in this run are packed.
                         if (Directory.Exists(di2.FullName) == true)
                             listTargetDirPath.Add(di2.FullName);
                     }
                 }
+            }
+            else
+            {
+                error = 1;
             }
         }
         catch (Exception ex)
