@@ -40,6 +40,10 @@ class DirectoryCompression
                 if (canceled == true) return;
             }
             DirectoryInfo zipp = new DirectoryInfo(zipPath);
+            string fullDir = System.IO.Path.GetFullPath(dirPath);
+            if (fullDir.Length > System.IO.Path.GetPathRoot(fullDir).Length)
+                fullDir = fullDir.TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
+            dirPath = fullDir;
             FileInfo target = new FileInfo(dirPath);
             string yen = "\\";
             // A drive root such as "C:\" already ends in a separator, so none is added; otherwise
