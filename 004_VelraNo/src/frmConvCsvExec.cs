@@ -218,8 +218,8 @@ namespace VelraNo
 
                     // The cancel flag is read only after DoEvents has let a pending click on the
                     // cancel button run. The file counted in this pass is then skipped, not
-                    // converted. After the break, subOutCsv still runs, so the CSV holds only the
-                    // rows converted before cancelling, and the zip temp cleanup still runs.
+                    // converted. After the break no CSV is written, and the zip temp cleanup
+                    // still runs.
                     if (mblnResult)
                         break;
 
@@ -258,7 +258,8 @@ namespace VelraNo
                 }
 
                 //Csv変換
-                subOutCsv();
+                if (!mblnResult)
+                    subOutCsv();
 
                 //ZIPあり
                 if (gblnZip)
