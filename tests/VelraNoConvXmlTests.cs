@@ -123,6 +123,7 @@ namespace Tests
                   var csv = Ui.Get<DataGridView>(mnt, "dgViewCsv");
                   csv.CurrentCell = csv.Rows.Cast<DataGridViewRow>().First(r => r.Cells["CSV_COLNO"].Value.ToString() == "21").Cells["CSV_COLNO"];
                   Ui.Call(mnt, "tsbtnF05_Click");
+                  Assert.DoesNotContain(csv.Rows.Cast<DataGridViewRow>(), r => r.Cells["CSV_COLNO"].Value.ToString() == "21");
                   Ui.Call(mnt, "tsbtnF04_Click");
               })
               .Answer(m => Assert.Equal("マスタ登録を行いますか？", m))

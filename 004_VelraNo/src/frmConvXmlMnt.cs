@@ -377,9 +377,10 @@ namespace VelraNo
                 }
 
                 wDgvRowcnt = dgViewCsv.CurrentCell.RowIndex;
-                // Removing a grid row bound to the DataTable marks the underlying DataRow as
-                // Deleted, but it stays in the table.
-                dgViewCsv.Rows.RemoveAt(wDgvRowcnt);
+                // Deleting through the DataRowView bound to the grid row marks the underlying
+                // DataRow as Deleted, and it stays in the table until accepted below. A row never
+                // accepted leaves the table at once.
+                ((DataRowView)dgViewCsv.Rows[wDgvRowcnt].DataBoundItem).Delete();
                 dgViewCsv.EndEdit();
 
                 DataTable tabCSV = new DataTable();
