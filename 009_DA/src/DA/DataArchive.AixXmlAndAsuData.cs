@@ -110,13 +110,13 @@ namespace DA
                 this.AsuData[num4].内臓脂肪症候群該当者減少率.昨年度該当者数 = "";
                 this.AsuData[num4].内臓脂肪症候群該当者減少率.今年度予備群数 = "";
                 this.AsuData[num4].内臓脂肪症候群該当者減少率.今年度予備群割合 = "";
-                this.AsuData[num4].内臓脂肪症候群該当者減少率.gh = "";
-                this.AsuData[num4].内臓脂肪症候群該当者減少率.gi = "";
+                this.AsuData[num4].内臓脂肪症候群該当者減少率.非該当移行者数 = "";
+                this.AsuData[num4].内臓脂肪症候群該当者減少率.非該当移行者割合 = "";
                 this.AsuData[num4].内臓脂肪症候群該当者減少率.減少率 = "";
                 this.AsuData[num4].内臓脂肪症候群予備群減少率 = new AsuReductionRateMiddleRiskDataRec();
                 this.AsuData[num4].内臓脂肪症候群予備群減少率.昨年度予備群数 = "";
-                this.AsuData[num4].内臓脂肪症候群予備群減少率.gj = "";
-                this.AsuData[num4].内臓脂肪症候群予備群減少率.gk = "";
+                this.AsuData[num4].内臓脂肪症候群予備群減少率.非該当移行者数 = "";
+                this.AsuData[num4].内臓脂肪症候群予備群減少率.非該当移行者割合 = "";
                 this.AsuData[num4].保健指導対象者減少率 = new AsuReductionRateGuidanceDataRec();
                 this.AsuData[num4].保健指導対象者減少率.昨年度対象者数 = "";
                 this.AsuData[num4].保健指導対象者減少率.昨年度対象者中今年度非対象者数 = "";
@@ -259,13 +259,13 @@ namespace DA
                             break;
 
                         // The count and the ratio of people who left both 該当者 and 予備群 are stored
-                        // in gh and gi as they stand.
+                        // in 非該当移行者数 and 非該当移行者割合 as they stand.
                         case "17のうち、今年度の内臓脂肪症候群該当者・予備群ではなくなった者の数_今年度":
-                            this.AsuData[0].内臓脂肪症候群該当者減少率.gh = str;
+                            this.AsuData[0].内臓脂肪症候群該当者減少率.非該当移行者数 = str;
                             break;
 
                         case "17のうち、今年度の内臓脂肪症候群該当者・予備群ではなくなった者の割合_今年度":
-                            this.AsuData[0].内臓脂肪症候群該当者減少率.gi = str;
+                            this.AsuData[0].内臓脂肪症候群該当者減少率.非該当移行者割合 = str;
                             break;
 
                         case "内臓脂肪症候群該当者の減少率_今年度":
@@ -276,13 +276,14 @@ namespace DA
                             this.AsuData[0].内臓脂肪症候群予備群減少率.昨年度予備群数 = str;
                             break;
 
-                        // The matching pair for 予備群 goes into gj and gk.
+                        // The matching pair for 予備群 goes into the same two fields of
+                        // 内臓脂肪症候群予備群減少率.
                         case "23のうち、今年度の内臓脂肪症候群該当者・予備群ではなくなった者の数_今年度":
-                            this.AsuData[0].内臓脂肪症候群予備群減少率.gj = str;
+                            this.AsuData[0].内臓脂肪症候群予備群減少率.非該当移行者数 = str;
                             break;
 
                         case "23のうち、今年度の内臓脂肪症候群該当者・予備群ではなくなった者の割合_今年度":
-                            this.AsuData[0].内臓脂肪症候群予備群減少率.gk = str;
+                            this.AsuData[0].内臓脂肪症候群予備群減少率.非該当移行者割合 = str;
                             break;
 
                         case "昨年度の特定保健指導の対象者数_今年度":
@@ -458,11 +459,11 @@ namespace DA
                             break;
 
                         case "17のうち、今年度の内臓脂肪症候群該当者・予備群ではなくなった者の数_昨年度":
-                            this.AsuData[1].内臓脂肪症候群該当者減少率.gh = str;
+                            this.AsuData[1].内臓脂肪症候群該当者減少率.非該当移行者数 = str;
                             break;
 
                         case "17のうち、今年度の内臓脂肪症候群該当者・予備群ではなくなった者の割合_昨年度":
-                            this.AsuData[1].内臓脂肪症候群該当者減少率.gi = str;
+                            this.AsuData[1].内臓脂肪症候群該当者減少率.非該当移行者割合 = str;
                             break;
 
                         case "内臓脂肪症候群該当者の減少率_昨年度":
@@ -474,11 +475,11 @@ namespace DA
                             break;
 
                         case "23のうち、今年度の内臓脂肪症候群該当者・予備群ではなくなった者の数_昨年度":
-                            this.AsuData[1].内臓脂肪症候群予備群減少率.gj = str;
+                            this.AsuData[1].内臓脂肪症候群予備群減少率.非該当移行者数 = str;
                             break;
 
                         case "23のうち、今年度の内臓脂肪症候群該当者・予備群ではなくなった者の割合_昨年度":
-                            this.AsuData[1].内臓脂肪症候群予備群減少率.gk = str;
+                            this.AsuData[1].内臓脂肪症候群予備群減少率.非該当移行者割合 = str;
                             break;
 
                         case "昨年度の特定保健指導の対象者数_昨年度":

@@ -215,17 +215,18 @@ namespace DA
             teData =
             from p in rROHRG.Elements(NS + "movedToNoRiskGroup")
                   select p;
-            // The gh and gi fields hold the movedToNoRiskGroup count and rate for this section.
-            teData.Single().Attribute("thisYear").Value = AsuData[0].内臓脂肪症候群該当者減少率.gh;
-            teData.Single().Attribute("lastYear").Value = AsuData[1].内臓脂肪症候群該当者減少率.gh;
-            teData.Single().Attribute("changes").Value = AsuData[2].内臓脂肪症候群該当者減少率.gh;
+            // 非該当移行者数 and 非該当移行者割合 hold the movedToNoRiskGroup count and rate for
+            // this section.
+            teData.Single().Attribute("thisYear").Value = AsuData[0].内臓脂肪症候群該当者減少率.非該当移行者数;
+            teData.Single().Attribute("lastYear").Value = AsuData[1].内臓脂肪症候群該当者減少率.非該当移行者数;
+            teData.Single().Attribute("changes").Value = AsuData[2].内臓脂肪症候群該当者減少率.非該当移行者数;
 
             teData =
             from p in rROHRG.Elements(NS + "movedToNoRiskGroupRate")
                 select p;
-            teData.Single().Attribute("thisYear").Value = AsuData[0].内臓脂肪症候群該当者減少率.gi;
-            teData.Single().Attribute("lastYear").Value = AsuData[1].内臓脂肪症候群該当者減少率.gi;
-            teData.Single().Attribute("changes").Value = AsuData[2].内臓脂肪症候群該当者減少率.gi;
+            teData.Single().Attribute("thisYear").Value = AsuData[0].内臓脂肪症候群該当者減少率.非該当移行者割合;
+            teData.Single().Attribute("lastYear").Value = AsuData[1].内臓脂肪症候群該当者減少率.非該当移行者割合;
+            teData.Single().Attribute("changes").Value = AsuData[2].内臓脂肪症候群該当者減少率.非該当移行者割合;
 
             teData =
             from p in rROHRG.Elements(NS + "reductionRate")
@@ -249,18 +250,18 @@ namespace DA
             teData =
             from p in rROMRG.Elements(NS + "movedToNoRiskGroup")
                   select p;
-            // The gj and gk fields hold the movedToNoRiskGroup count and rate for the middle-risk
-            // section.
-            teData.Single().Attribute("thisYear").Value = AsuData[0].内臓脂肪症候群予備群減少率.gj;
-            teData.Single().Attribute("lastYear").Value = AsuData[1].内臓脂肪症候群予備群減少率.gj;
-            teData.Single().Attribute("changes").Value = AsuData[2].内臓脂肪症候群予備群減少率.gj;
+            // 非該当移行者数 and 非該当移行者割合 hold the movedToNoRiskGroup count and rate for
+            // the middle-risk section.
+            teData.Single().Attribute("thisYear").Value = AsuData[0].内臓脂肪症候群予備群減少率.非該当移行者数;
+            teData.Single().Attribute("lastYear").Value = AsuData[1].内臓脂肪症候群予備群減少率.非該当移行者数;
+            teData.Single().Attribute("changes").Value = AsuData[2].内臓脂肪症候群予備群減少率.非該当移行者数;
 
             teData =
             from p in rROMRG.Elements(NS + "movedToNoRiskGroupRate")
                 select p;
-            teData.Single().Attribute("thisYear").Value = AsuData[0].内臓脂肪症候群予備群減少率.gk;
-            teData.Single().Attribute("lastYear").Value = AsuData[1].内臓脂肪症候群予備群減少率.gk;
-            teData.Single().Attribute("changes").Value = AsuData[2].内臓脂肪症候群予備群減少率.gk;
+            teData.Single().Attribute("thisYear").Value = AsuData[0].内臓脂肪症候群予備群減少率.非該当移行者割合;
+            teData.Single().Attribute("lastYear").Value = AsuData[1].内臓脂肪症候群予備群減少率.非該当移行者割合;
+            teData.Single().Attribute("changes").Value = AsuData[2].内臓脂肪症候群予備群減少率.非該当移行者割合;
 
             // reductionRateOfGuidanceGroup
             var rROGG =

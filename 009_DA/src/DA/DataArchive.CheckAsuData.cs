@@ -263,39 +263,39 @@ namespace DA
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
                 AsuData[DataYearType.増減数].内臓脂肪症候群該当者減少率.今年度予備群割合 = wsga.ToString("#0.0");
             }
-            // gh is rounded to one decimal but written with ToString() and no format string.
-            // Example: a change of 3.25 stores "3.3", and a whole-number change keeps the scale
-            // its inputs had. The year values of gh are not rewritten here, so they keep their
-            // loaded text.
-            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.gh)
-                && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.gh))
+            // 非該当移行者数 is rounded to one decimal but written with ToString() and no format
+            // string. Example: a change of 3.25 stores "3.3", and a whole-number change keeps the
+            // scale its inputs had. The year values of 非該当移行者数 are not rewritten here, so
+            // they keep their loaded text.
+            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.非該当移行者数)
+                && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.非該当移行者数))
             {
-                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.gh) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.gh);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.非該当移行者数) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.非該当移行者数);
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
                 // Because no format string is given, a change of 0 or 5 can appear without a ".0",
                 // unlike the rate changes written with "#0.0".
-                AsuData[DataYearType.増減数].内臓脂肪症候群該当者減少率.gh = wsga.ToString();
+                AsuData[DataYearType.増減数].内臓脂肪症候群該当者減少率.非該当移行者数 = wsga.ToString();
             }
-            // gi is treated as a rate. Both years are rounded in place to one decimal before their
-            // difference is taken.
-            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.gi))
+            // 非該当移行者割合 is treated as a rate. Both years are rounded in place to one decimal
+            // before their difference is taken.
+            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.非該当移行者割合))
             {
-                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.gi);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.非該当移行者割合);
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
-                AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.gi = wsga.ToString("#0.0");
+                AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.非該当移行者割合 = wsga.ToString("#0.0");
             }
-            if (XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.gi))
+            if (XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.非該当移行者割合))
             {
-                wsga = XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.gi);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.非該当移行者割合);
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
-                AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.gi = wsga.ToString("#0.0");
+                AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.非該当移行者割合 = wsga.ToString("#0.0");
             }
-            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.gi)
-                && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.gi))
+            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.非該当移行者割合)
+                && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.非該当移行者割合))
             {
-                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.gi) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.gi);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群該当者減少率.非該当移行者割合) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群該当者減少率.非該当移行者割合);
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
-                AsuData[DataYearType.増減数].内臓脂肪症候群該当者減少率.gi = wsga.ToString("#0.0");
+                AsuData[DataYearType.増減数].内臓脂肪症候群該当者減少率.非該当移行者割合 = wsga.ToString("#0.0");
             }
             // 減少率 follows the rate pattern. A negative rate rounds away from zero, so -3.45
             // becomes -3.5.
@@ -320,42 +320,42 @@ namespace DA
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
                 AsuData[DataYearType.増減数].内臓脂肪症候群該当者減少率.減少率 = wsga.ToString("#0.0");
             }
-            // The first two fields of this section, 昨年度予備群数 and gj, get only raw differences. gk
-            // gets the full rate treatment.
+            // The first two fields of this section, 昨年度予備群数 and 非該当移行者数, get only raw
+            // differences. 非該当移行者割合 gets the full rate treatment.
             if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.昨年度予備群数)
                 && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.昨年度予備群数))
             {
                 wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.昨年度予備群数) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.昨年度予備群数);
                 AsuData[DataYearType.増減数].内臓脂肪症候群予備群減少率.昨年度予備群数 = wsga.ToString();
             }
-            // gj's year values are not rounded or reformatted. Only the 増減数 entry is written, with
-            // plain ToString().
-            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.gj)
-                && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.gj))
+            // 非該当移行者数's year values are not rounded or reformatted. Only the 増減数 entry is
+            // written, with plain ToString().
+            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.非該当移行者数)
+                && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.非該当移行者数))
             {
-                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.gj) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.gj);
-                AsuData[DataYearType.増減数].内臓脂肪症候群予備群減少率.gj = wsga.ToString();
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.非該当移行者数) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.非該当移行者数);
+                AsuData[DataYearType.増減数].内臓脂肪症候群予備群減少率.非該当移行者数 = wsga.ToString();
             }
-            // gk is rounded in place for both years before the difference below reads the rounded
-            // values.
-            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.gk))
+            // 非該当移行者割合 is rounded in place for both years before the difference below reads
+            // the rounded values.
+            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.非該当移行者割合))
             {
-                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.gk);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.非該当移行者割合);
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
-                AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.gk = wsga.ToString("#0.0");
+                AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.非該当移行者割合 = wsga.ToString("#0.0");
             }
-            if (XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.gk))
+            if (XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.非該当移行者割合))
             {
-                wsga = XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.gk);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.非該当移行者割合);
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
-                AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.gk = wsga.ToString("#0.0");
+                AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.非該当移行者割合 = wsga.ToString("#0.0");
             }
-            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.gk)
-                && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.gk))
+            if (XXComn.IsDecimal(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.非該当移行者割合)
+                && XXComn.IsDecimal(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.非該当移行者割合))
             {
-                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.gk) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.gk);
+                wsga = XXComn.DecimalConv(AsuData[DataYearType.当年度].内臓脂肪症候群予備群減少率.非該当移行者割合) - XXComn.DecimalConv(AsuData[DataYearType.前年度].内臓脂肪症候群予備群減少率.非該当移行者割合);
                 wsga = Math.Round(wsga, 1, MidpointRounding.AwayFromZero);
-                AsuData[DataYearType.増減数].内臓脂肪症候群予備群減少率.gk = wsga.ToString("#0.0");
+                AsuData[DataYearType.増減数].内臓脂肪症候群予備群減少率.非該当移行者割合 = wsga.ToString("#0.0");
             }
             // In this section the two counts get raw differences. 対象者減少率 and 保健指導による対象者減少率 get the
             // rate treatment.

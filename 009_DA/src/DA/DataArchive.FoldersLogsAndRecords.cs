@@ -706,8 +706,8 @@ namespace DA
             public String 昨年度該当者中今年度該当者数;
             public String 昨年度該当者中今年度予備群数;
             public String 減少率;
-            public String gh;   // 非該当へ移行した数 (movedToNoRiskGroup)
-            public String gi;   // 同割合 (movedToNoRiskGroupRate)
+            public String 非該当移行者数;   // 非該当へ移行した数 (movedToNoRiskGroup)
+            public String 非該当移行者割合;   // 同割合 (movedToNoRiskGroupRate)
         }
 
         private struct AsuReductionRateMiddleRiskDataRec
@@ -715,8 +715,8 @@ namespace DA
             public String 昨年度予備群数;
             public String 昨年度予備群中今年度非該当者数;
             public String 減少率;
-            public String gj;   // 非該当へ移行した数 (movedToNoRiskGroup)
-            public String gk;   // 同割合 (movedToNoRiskGroupRate)
+            public String 非該当移行者数;   // 非該当へ移行した数 (movedToNoRiskGroup)
+            public String 非該当移行者割合;   // 同割合 (movedToNoRiskGroupRate)
         }
 
         private struct AsuReductionRateGuidanceDataRec
