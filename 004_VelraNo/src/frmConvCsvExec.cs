@@ -3318,17 +3318,17 @@ namespace VelraNo
                 string strExtractPath = csGlobalUty.gstrAppDataPath + @"\Temp" + @"\";
                 string dummyPassword = "";
 
-                ICSharpCode.SharpZipLib.Zip.FastZip injesk =
+                ICSharpCode.SharpZipLib.Zip.FastZip fastZip =
                     new ICSharpCode.SharpZipLib.Zip.FastZip();
                 // Attributes, timestamps and empty folders are restored, so the extracted tree
                 // matches the archive.
-                injesk.RestoreAttributesOnExtract = true;
-                injesk.RestoreDateTimeOnExtract = true;
-                injesk.CreateEmptyDirectories = true;
+                fastZip.RestoreAttributesOnExtract = true;
+                fastZip.RestoreDateTimeOnExtract = true;
+                fastZip.CreateEmptyDirectories = true;
 
                 // Extraction goes to the Temp folder under the application data path, given by
                 // strExtractPath.
-                injesk.ExtractZip(strFilepath,
+                fastZip.ExtractZip(strFilepath,
                     strExtractPath, dummyPassword);
 
                 // The input folder becomes the extraction root plus the zip name without its
