@@ -73,8 +73,6 @@ class DirectoryCompression
             FileInfo targetP = new FileInfo(dirPath);
             foreach (FileInfo f in di.GetFiles())
             {
-                string stFileName = f.Name;
-                string FileNaber = f.Extension;
                 String outPath = f.DirectoryName + "\\" + f.Name;
                 if (System.IO.File.Exists(outPath) == true)
                 {
